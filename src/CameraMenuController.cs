@@ -1,0 +1,33 @@
+using UnityEngine;
+
+[System.Serializable]
+public class camera_pointData
+{
+    public Vector3 pos;
+    public Vector3 rot;
+}
+
+public class CameraMenuController : MonoBehaviour {
+
+    public camera_pointData[] positions;
+
+    public camera_pointData currentPoint;
+
+    public float speed;
+
+    public void Update()
+    {
+        transform.position = Vector3.Lerp(transform.position, currentPoint.pos, speed * Time.deltaTime);
+
+        Vector3 rot = Vector3.Lerp(transform.rotation.eulerAngles, currentPoint.rot, speed * Time.deltaTime);
+
+        transform.eulerAngles = rot;
+    }
+
+    public void SetNewPos(int id)
+    {
+        currentPoint = positions[id];
+    }
+
+    
+}

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class LevelGeneratorDi : MonoBehaviour
+{
+    public GameObject current;
+    public GameObject prev;
+    public GameObject pawn;
+    public GameObject spawnObj;
+    public Vector3 pos;
+    public float dist = 2f;
+    public float distY = 20f;
+    public float prevDist = 1f;
+
+    public List<GameObject> spawnList = new List<GameObject>();
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (pawn.transform.position.z < current.transform.position.z)
+        {
+            pos.z -= dist;
+            pos.y -= distY ;
+            prev = current;
+            current = Instantiate(spawnList[Random.Range(0, spawnList.Count)], pos, Quaternion.identity);
+        }
+
+        if (pawn.transform.position.z < pos.z + prevDist)
+        {
+            if (prev != null)
+            {
+                Destroy(prev);
+            }
+        }
+    }
+
+    void OnDrawGizmos()
+    {
+        Gizmos.color = Color.red;
+        Gizmos.DrawCube(pos, new Vector3(1, 1, 1));
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class LevelRestart : MonoBehaviour {
+
+    public void RestartLevel()
+    {
+        SceneManager.LoadSceneAsync(0);
+    }
+
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+namespace RootMotion.Demos
+{
+    public class DummyAnimationThirdPerson : CharacterAnimationThirdPerson
+    {
+        void Start()
+        {
+
+        }
+        void Update()
+        {
+
+
+        }
+    }
+
+    public class DummyThirdPerson : CharacterMeleeDemo
+    {
+
+    }
+}
