@@ -34,6 +34,7 @@ public class CollisionDetector : MonoBehaviour {
 		dmgTaken += GetComponent<Rigidbody>().velocity.magnitude;
 
 		taken =  true;
+		NotificationsManager.Instance.PostNotification (this, "OnPlayerHit");
 
 
 	}

@@ -1,0 +1,5 @@
+public enum JF_ItemType
+{
+    Skin,
+    Map
+}
