@@ -40,7 +40,7 @@ public class ComponentTests : EngineTest
 	{
 		var counter = new GameObject("Counter").AddComponent<Backflip_counter>();
 		counter.body = new GameObject("Body").transform;
-		counter.body.localRotation = new Quaternion(new Vector3(-30, 0, 0));
+		counter.body.eulerAngles = new Vector3(-30, 0, 0);
 		Engine.Frame();
 		Assert.Equal(330, counter.rotation);
 	}

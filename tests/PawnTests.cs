@@ -85,12 +85,15 @@ public class PawnTests : EngineTest
 	}
 
 	[Fact]
-	public void Death_FirstGroundHitOnTheSpine_DamagesSoundsAndLeavesThePawnLimp()
+	public void Death_FirstNonPlayerHitOnTheSpine_DamagesOnceSoundsAndLeavesThePawnLimp()
 	{
 		var level = Level();
 		var clip = new AudioClip();
 		level.spine.soundList.Add(clip);
 		Press(KeyCode.UpArrow);
+		level.spine.OnCollisionEnter(new Collision(level.pawn.GetComponent<Collider>()));
+		Assert.True(level.pawn.isAlive);
+		level.Hit();
 		level.Hit();
 		Assert.Equal(6, level.spine.dmgTaken, 3);
 		Assert.Equal(new[] { clip }, Engine.played);
@@ -98,20 +101,6 @@ public class PawnTests : EngineTest
 		Assert.All(level.pawn.pawnJoints, h => Assert.Equal((0f, 1f), (h.spring.spring, h.spring.damper)));
 		Press(KeyCode.UpArrow);
 		Assert.Equal(1, level.controller.st);
-	}
-
-	[Fact]
-	public void Death_CountsOnlyTheFirstHit_AndNeverAPlayerOne()
-	{
-		var level = Level();
-		level.spine.soundList.Add(new AudioClip());
-		level.spine.OnCollisionEnter(new Collision(level.pawn.GetComponent<Collider>()));
-		Assert.False(level.spine.taken);
-		Assert.True(level.pawn.isAlive);
-		level.Hit();
-		level.Hit();
-		Assert.Equal(6, level.spine.dmgTaken, 3);
-		Assert.Single(Engine.played);
 	}
 
 	[Fact]

@@ -42,7 +42,7 @@ namespace UnityEngine
 	{
 		Vector3 euler;
 
-		public Quaternion(Vector3 euler) { this.euler = euler; }
+		internal Quaternion(Vector3 euler) { this.euler = euler; }
 
 		public static Quaternion identity { get { return new Quaternion(); } }
 
