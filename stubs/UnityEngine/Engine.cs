@@ -227,7 +227,7 @@ namespace UnityEngine.SceneManagement
 		/// <summary>
 		/// Scene names in build order, as the build settings list them.
 		/// </summary>
-		public static List<string> buildScenes = new List<string> { "MainMenu" };
+		static List<string> buildScenes = new List<string> { "MainMenu" };
 
 		public static event Action<Scene> sceneLoaded;
 
