@@ -121,5 +121,4 @@ public class LevelScene
 	{
 		finish.SendMessage("OnTriggerEnter", pawn.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 	}
-
 }
