@@ -106,12 +106,11 @@ public class LevelScene
 	}
 
 	/// <summary>
-	/// The spine hits the ground at 6 m/s.
+	/// The spine hits the ground at 6 m/s, and the solver has stopped it before the report.
 	/// </summary>
 	public void Hit()
 	{
-		spine.GetComponent<Rigidbody>().velocity = new Vector3(0, -6, 0);
-		spine.SendMessage("OnCollisionEnter", new Collision(ground), SendMessageOptions.DontRequireReceiver);
+		spine.SendMessage("OnCollisionEnter", new Collision(ground) { relativeVelocity = new Vector3(0, 6, 0) }, SendMessageOptions.DontRequireReceiver);
 	}
 
 	/// <summary>

@@ -19,7 +19,8 @@ public class CameraMenuController : MonoBehaviour {
     {
         transform.position = Vector3.Lerp(transform.position, currentPoint.pos, speed * Time.deltaTime);
 
-        Vector3 rot = Vector3.Lerp(transform.rotation.eulerAngles, currentPoint.rot, speed * Time.deltaTime);
+        Vector3 from = transform.rotation.eulerAngles;
+        Vector3 rot = new Vector3(Mathf.LerpAngle(from.x, currentPoint.rot.x, speed * Time.deltaTime), Mathf.LerpAngle(from.y, currentPoint.rot.y, speed * Time.deltaTime), Mathf.LerpAngle(from.z, currentPoint.rot.z, speed * Time.deltaTime));
 
         transform.eulerAngles = rot;
     }

@@ -30,8 +30,8 @@ public class CollisionDetector : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(soundList [Random.Range (0, soundList.Count)], transform.position);
 
 		}
-		// Damage equals the body's speed at impact, so a hit at 7 m/s adds 7.
-		dmgTaken += GetComponent<Rigidbody>().velocity.magnitude;
+		// Damage equals the speed of impact, so a hit at 7 m/s adds 7.
+		dmgTaken += info.relativeVelocity.magnitude;
 
 		taken =  true;
 		NotificationsManager.Instance.PostNotification (this, "OnPlayerHit");

@@ -20,6 +20,7 @@ public class FootAngleDetector : MonoBehaviour {
 	}
 
 	public void OnPlayerHit (Component obj) {
+		isDie = true;
 		print ("die BKM_Cont2");
 		}
 	

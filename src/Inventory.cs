@@ -43,8 +43,8 @@ public class Inventory : MonoBehaviour {
         JF_Item i = new JF_Item();
         i = itemDatabase.getItemByID(id);
         i.itemValue = value;
-        Event_ItemAdd(i);
         items.Add(i);
+        Event_ItemAdd(i);
     }
 
     public JF_Item GetItemByID(int id)

@@ -17,7 +17,7 @@ public class NotificationsManager : MonoBehaviour {
         {
             if (instance == null)
             {
-                instance = new NotificationsManager();
+                instance = new GameObject("NotificationsManager").AddComponent<NotificationsManager>();
            
             }
             return instance;

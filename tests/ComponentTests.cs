@@ -86,12 +86,14 @@ public class ComponentTests : EngineTest
 		go.AddComponent<SaveGameSystem>();
 		inventory.itemDatabase = database;
 		JF_Item added = null;
-		Inventory.ItemDelegate onAdded = item => added = item;
+		bool listed = false;
+		Inventory.ItemDelegate onAdded = item => { added = item; listed = inventory.isHave(7); };
 		Inventory.ItemAdded += onAdded;
 		var log = Output(() => inventory.AddItemToInventory(7, 3));
 		Inventory.ItemAdded -= onAdded;
 
 		Assert.Contains("Get inventory list", log);
+		Assert.True(listed);
 		Assert.NotSame(database.itemList[0], added);
 		Assert.Equal((3, 1), (added.itemValue, database.itemList[0].itemValue));
 		Assert.Same(added, inventory.GetItemByID(7));

@@ -73,6 +73,12 @@ public class GameTests : EngineTest
 		manager.ClearListeners();
 		manager.PostNotification(c, "OnPing");
 		Assert.Equal(0, c.calls);
+
+		// With no manager in the scene, the first use makes one that keeps its listeners.
+		Object.DestroyImmediate(manager.gameObject);
+		NotificationsManager.Instance.AddListener(c, "OnPing");
+		NotificationsManager.Instance.PostNotification(c, "OnPing");
+		Assert.Equal(1, c.calls);
 	}
 
 	[Fact]

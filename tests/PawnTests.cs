@@ -91,6 +91,7 @@ public class PawnTests : EngineTest
 		var clip = new AudioClip();
 		level.spine.soundList.Add(clip);
 		Press(KeyCode.UpArrow);
+		Press(KeyCode.UpArrow);
 		level.spine.OnCollisionEnter(new Collision(level.pawn.GetComponent<Collider>()));
 		Assert.True(level.pawn.isAlive);
 		level.Hit();
@@ -98,9 +99,10 @@ public class PawnTests : EngineTest
 		Assert.Equal(6, level.spine.dmgTaken, 3);
 		Assert.Equal(new[] { clip }, Engine.played);
 		Assert.False(level.pawn.isAlive);
+		level.Land(4);
 		Assert.All(level.pawn.pawnJoints, h => Assert.Equal((0f, 1f), (h.spring.spring, h.spring.damper)));
 		Press(KeyCode.UpArrow);
-		Assert.Equal(1, level.controller.st);
+		Assert.Equal(2, level.controller.st);
 	}
 
 	[Fact]

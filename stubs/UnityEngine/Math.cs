@@ -73,6 +73,15 @@ namespace UnityEngine
 		public const float Deg2Rad = MathF.PI / 180;
 
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
+
+		/// <summary>
+		/// Lerps the short way round, so 350 to 10 passes 0.
+		/// </summary>
+		public static float LerpAngle(float a, float b, float t)
+		{
+			float delta = ((b - a) % 360 + 540) % 360 - 180;
+			return a + delta * Clamp(t, 0, 1);
+		}
 	}
 
 	public static class Random

@@ -49,6 +49,7 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider;
+		public Vector3 relativeVelocity;
 
 		public Collision(Collider collider) { this.collider = collider; }
 
