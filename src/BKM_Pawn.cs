@@ -45,7 +45,6 @@ public class BKM_Pawn : MuscleController {
 		// A dead pawn is left to keep moving under physics.
 		if (isAlive == false)return;
 		
-		var rb = new Rigidbody();
 		for (int i = 0; i < pawnJoints.Length; i++) {
 
 		

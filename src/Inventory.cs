@@ -40,11 +40,10 @@ public class Inventory : MonoBehaviour {
     public void AddItemToInventory(int id,int value)
     {
         Debug.Log("add item");
-        JF_Item i = new JF_Item();
-        i = itemDatabase.getItemByID(id);
-        i.itemValue = value;
-        items.Add(i);
-        Event_ItemAdd(i);
+        JF_Item item = itemDatabase.getItemByID(id);
+        item.itemValue = value;
+        items.Add(item);
+        Event_ItemAdd(item);
     }
 
     public JF_Item GetItemByID(int id)

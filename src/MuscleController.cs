@@ -143,21 +143,19 @@ public class MuscleController : MonoBehaviour {
 	}
 
 	public void SetMuscleStrength(float strength){
-		var s = new JointSpring ();
 		for (int i = 0; i < pawnJoints.Length; i++) {
 
 			// JointSpring is a struct, so it has to be copied, changed and assigned back.
-			s = pawnJoints [i].spring;
+			var s = pawnJoints [i].spring;
 			s.spring = strength;
 			pawnJoints [i].spring = s;
 		}
 	}
 
 	public void SetMuscleSpeed(float speed) {
-		var s = new JointSpring ();
 		for (int i = 0; i < pawnJoints.Length; i++) {
 
-			s = pawnJoints [i].spring;
+			var s = pawnJoints [i].spring;
 			s.damper = speed;
 			pawnJoints [i].spring = s;
 		}
