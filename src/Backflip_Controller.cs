@@ -21,7 +21,7 @@ public class Backflip_Controller : MonoBehaviour {
 	public bool bPull = false;
 	public bool bPush = false;
 
-	public float muscleStrength = 1000.0f;
+	public float muscleStrength = MuscleController.defaultMuscleStrength;
 
 	public float muscleSpeed = 1.0f;
 
@@ -125,7 +125,7 @@ public class Backflip_Controller : MonoBehaviour {
 		if(bRagdoll)
 		{
 			bRagdoll = false;
-			con.SetMuscleStrength(1000);
+			con.SetMuscleStrength(MuscleController.defaultMuscleStrength);
 		}
 		else
 		{

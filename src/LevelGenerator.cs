@@ -22,12 +22,12 @@ public class LevelGenerator : MonoBehaviour
     {
         if (pawn.transform.position.z < current.transform.position.z)
         {
-            pos.z -= 50;
+            pos.z -= dist;
             prev = current;
             current = Instantiate(spawnList[Random.Range(0, spawnList.Count)], pos, Quaternion.identity);
         }
 
-        if (pawn.transform.position.z < pos.z + 10)
+        if (pawn.transform.position.z < pos.z + prevDist)
         {
             if (prev != null)
             {

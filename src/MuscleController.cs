@@ -8,7 +8,7 @@ public class MuscleController : MonoBehaviour {
 	public Humanoid_PoseData poseData;
 
 	/// <summary>
-	/// Reference value only; nothing here applies it.
+	/// Full strength; Backflip_Controller starts from it and returns to it.
 	/// </summary>
 	public const float defaultMuscleStrength = 1000;
 
