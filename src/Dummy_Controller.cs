@@ -6,7 +6,7 @@ using UnityEngine;
 public class Dummy_Controller : MonoBehaviour
 {
 
-	private PoseData mem;
+	private PoseData poseData;
 
 	private MuscleController con;
 	private int t; 
@@ -17,7 +17,7 @@ public class Dummy_Controller : MonoBehaviour
 	void Start ()
 	{
 		// Needs PoseData and MuscleController on the same object.
-		mem = GetComponent<PoseData> ();
+		poseData = GetComponent<PoseData> ();
 
 		con = GetComponent<MuscleController> ();
 		
@@ -58,10 +58,10 @@ public class Dummy_Controller : MonoBehaviour
 
 		// Sets a pose on every frame, so the joint targets are always being driven.
 		if (isJump) {
-			mem.JumpPose ();
+			poseData.JumpPose ();
 
 		} else {
-			mem.BendBack ();
+			poseData.BendBack ();
 		}
 
 

@@ -15,7 +15,6 @@ public class JF_Item {
     public float itemWeight;
     public int rarity;
 
-    [SerializeField]
     public JF_Item() { }
 
     public JF_Item getCopy()
